@@ -25,7 +25,8 @@ public static class Example {
 		player.transform.position = new (0, 1, 0);
 		animator = player.AddComponent<Animator> ();
 		var grounding = player.AddComponent<Grounding> ();
-		(grounding.length, grounding.WallRayLength) = (1.5f, 1);
+		grounding.length = 1.5f;
+		grounding.WallRayLength = 1;
 		player.AddComponent<PlayerMove> ().grounder = player;
 		var shoot = player.AddComponent<Shoot> ();
 		shoot.player = player;

@@ -7,7 +7,7 @@ using System.Reflection;
 namespace UnityEngine {
 	public struct Vector3 {
 		public float x, y, z;
-		public Vector3 (float x, float y, float z) => (this.x, this.y, this.z) = (x, y, z);
+		public Vector3 (float x, float y, float z) { this.x = x; this.y = y; this.z = z; }
 		public float this [int i] => i == 0 ? x : i == 1 ? y : z;
 		public static readonly Vector3 up = new (0, 1, 0), down = new (0, -1, 0), forward = new (0, 0, 1),
 			back = new (0, 0, -1), left = new (-1, 0, 0), right = new (1, 0, 0);
@@ -74,7 +74,7 @@ namespace UnityEngine {
 	public class MonoBehaviour : Component {
 		internal bool started;
 		internal void Send (string message, params object [] args) =>
-			GetType ().GetMethod (message, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic)?.Invoke (this, args);
+			GetType ().GetMethod (message, BindingFlags.Instance | BindingFlags.NonPublic)?.Invoke (this, args);
 	}
 
 	public class Transform : Component {
