@@ -75,8 +75,7 @@ public class PlayerMove : MonoBehaviour {
 		
 		// Ground fire is suppressed during the Land and Sprint states.
 		if (Input.GetButton ("Fire1") && grounded == true){
-			AnimatorStateInfo stateInfo2 = animator.GetCurrentAnimatorStateInfo(0);
-			if (stateInfo2.IsName("Land") == false){
+			if (animator.GetCurrentAnimatorStateInfo(0).IsName("Land") == false){
 				if (animator.GetCurrentAnimatorStateInfo(0).IsName("Sprint") == false){
 					shooting = true;
 				} else {
