@@ -44,7 +44,7 @@ public class Shoot : MonoBehaviour {
 	void Fire(){
 		nextFire = Time.time + fireRate;
 		// Projectile takes the player's yaw and roll, pitched by -90.
-		Rigidbody instantiatedProjectile = Instantiate(projectile, transform.position, Quaternion.Euler(-90, y, z)) as Rigidbody;
+		Rigidbody instantiatedProjectile = Instantiate(projectile, transform.position, Quaternion.Euler(-90, y, z));
 		instantiatedProjectile.velocity = transform.TransformDirection(new Vector3 (0, 0, speed));
 		}
 	IEnumerator delay(){
